@@ -6,9 +6,10 @@ using Mono.Data.Sqlite;
 /// <summary>A SQLite database made from database/BI.sql, in a file of its own.</summary>
 public sealed class BancoDeTeste
 {
-    public BancoDeTeste()
+    public BancoDeTeste(string arquivo = null)
     {
-        Arquivo = Path.Combine(Path.GetTempPath(), "bi-teste-" + Guid.NewGuid().ToString("N") + ".db");
+        Arquivo = arquivo ?? Path.Combine(Path.GetTempPath(), "bi-teste-" + Guid.NewGuid().ToString("N") + ".db");
+        File.Delete(Arquivo);
         ConnectionString = "Data Source=" + Arquivo;
         Executar(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BI.sql")));
     }
