@@ -6,3 +6,4 @@ cd "$(dirname "$0")/.."
 dotnet build BI.slnx
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 xvfb-run -a mono "$runner" tests/Framework.Tests/bin/Debug/net48/Framework.Tests.dll
+dotnet test tests/Core.Tests --no-build
