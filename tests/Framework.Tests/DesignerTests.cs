@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.DashboardWin;
 using SyneLor;
@@ -15,7 +17,7 @@ public class DesignerTests
         var banco = new BancoDeTeste();
         Program.Banco = "ORACLE";
         Program.DataBase = banco.ConnectionString;
-        banco.Executar("INSERT INTO BISISTEMA VALUES (1, '<Dashboard><Title Text=\"\"/><Items/></Dashboard>');"
+        banco.Executar("INSERT INTO BISISTEMA VALUES (1, '<Dashboard><Title Text=\"Painel novo\"/><Items/></Dashboard>');"
             + "INSERT INTO BIDASHBOARDS VALUES (1, 'Vendas', '" + Vendas + "')");
         return banco;
     }
@@ -29,9 +31,11 @@ public class DesignerTests
     {
         NovoBanco();
         Program.IdPermissao = 1;
+        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
         using (var designer = new Designer("1", "Vendas"))
         {
             designer.Show();
+            Assert.Equal("pt-BR", Thread.CurrentThread.CurrentCulture.Name);
             Assert.Equal("Vendas", Componente(designer).Dashboard.Title.Text);
             Assert.Equal(new[] { "gridVendas", "chartRegioes" }, Componente(designer).Dashboard.Items.Select(i => i.ComponentName));
             Assert.True(Item(designer, "aaChamaEditaDashboard").Enabled);
@@ -47,6 +51,7 @@ public class DesignerTests
         using (var designer = new Designer("", "Novo"))
         {
             designer.Show();
+            Assert.Equal("Painel novo", Componente(designer).Dashboard.Title.Text);
             Assert.Empty(Componente(designer).Dashboard.Items);
             Assert.False(Item(designer, "aaChamaEditaDashboard").Enabled);
             Assert.False(Item(designer, "dataSourceRibbonPage1").Visible);
