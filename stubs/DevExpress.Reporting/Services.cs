@@ -11,8 +11,7 @@ namespace DevExpress.XtraReports.Web.WebDocumentViewer {
 namespace DevExpress.XtraReports.Web.WebDocumentViewer.Native {
     [AttributeUsage(AttributeTargets.All)]
     public sealed class DXHelpExcludeAttribute : Attribute {
-        public DXHelpExcludeAttribute(bool exclude) { Exclude = exclude; }
-        public bool Exclude { get; }
+        public DXHelpExcludeAttribute(bool exclude) { }
     }
     public static class ExportingStrategy {
         public static bool AllowSendPasswordsToClient { get; set; }

@@ -121,32 +121,32 @@ namespace Oracle.DataAccess.Client
 
         public int ExecuteNonQuery()
         {
-            using (SqliteCommand command = Sqlite()) return command.ExecuteNonQuery();
+            using (SqliteCommand command = ComandoSqlite()) return command.ExecuteNonQuery();
         }
 
         public object ExecuteScalar()
         {
-            using (SqliteCommand command = Sqlite()) return command.ExecuteScalar();
+            using (SqliteCommand command = ComandoSqlite()) return command.ExecuteScalar();
         }
 
         internal DataTableReader Buffer()
         {
             var table = new DataTable();
-            using (SqliteCommand command = Sqlite())
+            using (SqliteCommand command = ComandoSqlite())
             using (var adapter = new SqliteDataAdapter(command)) adapter.Fill(table);
             return table.CreateDataReader();
         }
 
-        private SqliteCommand Sqlite()
+        private SqliteCommand ComandoSqlite()
         {
-            var command = new SqliteCommand(Sqlite(CommandText), Connection.Sqlite);
+            var command = new SqliteCommand(Traduzir(CommandText), Connection.Sqlite);
             foreach (OracleParameter parameter in Parameters)
                 command.Parameters.Add(new SqliteParameter("@" + parameter.ParameterName.TrimStart(':'), parameter.Value ?? DBNull.Value));
             return command;
         }
 
         /// <summary>Turns the Oracle forms that the code sends into SQLite.</summary>
-        internal static string Sqlite(string sql)
+        private static string Traduzir(string sql)
         {
             Match bloco = Bloco.Match(sql);
             if (bloco.Success)
@@ -171,7 +171,7 @@ namespace Oracle.DataAccess.Client
             mask.ToLowerInvariant().Replace("mm", "MM").Replace("hh24", "HH").Replace("mi", "mm");
     }
 
-    public class OracleDataReader : IDisposable
+    public class OracleDataReader
     {
         private readonly DataTableReader reader;
 
@@ -181,11 +181,8 @@ namespace Oracle.DataAccess.Client
         }
 
         public bool Read() => reader.Read();
-        public object this[string name] => reader[name];
         public string GetString(int i) => reader.GetString(i);
         public decimal GetDecimal(int i) => Convert.ToDecimal(reader.GetValue(i), CultureInfo.InvariantCulture);
-        public void Close() => reader.Close();
-        public void Dispose() => reader.Dispose();
     }
 
     public class OracleDataAdapter
