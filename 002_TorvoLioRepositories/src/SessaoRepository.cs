@@ -102,7 +102,7 @@ namespace TorvoLio.Repositories
                     " BISESSAOUSUARIO WHERE IDUSUARIO = " +
                     " {0}IDUSUARIO AND " +
                     "  IDSESSAO " +
-                    " <> {0}IDSESSAO + 1",
+                    " <= {0}IDSESSAO",
                     database.ParameterPrefix);
 
                 using (IDbCommand cmdObj = database.CreateCommand(cmd, conexao))

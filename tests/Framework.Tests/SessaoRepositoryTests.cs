@@ -19,7 +19,7 @@ public class SessaoRepositoryTests
         Assert.Equal("2", SessaoRepository.CreateUserSession(new Usuario { Id = 8, IdSessao = string.Empty }));
         Assert.Equal(new[] { "1:7", "2:8" }, Sessoes());
 
-        Assert.Equal("3", SessaoRepository.CreateUserSession(new Usuario { Id = 7, IdSessao = "2" }));
+        Assert.Equal("3", SessaoRepository.CreateUserSession(new Usuario { Id = 7, IdSessao = "1" }));
         Assert.Equal(new[] { "2:8", "3:7" }, Sessoes());
     }
 
