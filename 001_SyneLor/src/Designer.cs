@@ -283,18 +283,13 @@ namespace SyneLor
                     dataset.Position = 0;
                     string xml = new StreamReader(dataset).ReadToEnd();
 
-                    // From here on, later saves take the direct update path above and the
-                    // title-edit button is usable, the same state the constructor sets after
-                    // loading a stored dashboard.
-                    this.Load_ = this.aaChamaEditaDashboard.Enabled = true;
-
                     if (Program.Banco == "ORACLE")
                     {
                         Oracle.DataAccess.Client.OracleConnection cnn = new Oracle.DataAccess.Client.OracleConnection(Program.DataBase);
                         cnn.Open();
                         // Name must hold an integer string; Convert.ToInt32 throws otherwise and,
                         // with no catch here, the exception leaves this handler before the update
-                        // runs, while Load_ is already true.
+                        // runs, with Load_ still false.
                         this.ID = Convert.ToInt32(Dashboard.Name);
                         Oracle.DataAccess.Client.OracleCommand cmd = new Oracle.DataAccess.Client.OracleCommand(" declare  texto clob := :text; BEGIN " +
                                     " UPDATE BIDASHBOARDS SET ARQUIVO = texto WHERE IDDASHBOARD = " + this.ID + "; END ;", cnn);
@@ -328,6 +323,11 @@ namespace SyneLor
                         cnn.Close();
                         cnn.Dispose();
                     }
+
+                    // Only once the row holds the dashboard do later saves take the direct update
+                    // path above and the title-edit button become usable, the same state the
+                    // constructor sets after loading a stored dashboard.
+                    this.Load_ = this.aaChamaEditaDashboard.Enabled = true;
                     e.Handled = true;
                 }
                 // Set whether or not the dialog was confirmed, so cancelling naming also

@@ -262,9 +262,9 @@ namespace SyneLor
             // not stop the rows after it, except for errors raised outside the try blocks.
             foreach (DataRow dr in dt.Rows)
             {
-                // Only a condition made of exactly one space counts as "no condition". Any other
-                // text, including an empty string, is run as a command.
-                if (dr["COMANDOCONDICAO"].ToString() != " ")
+                // A condition that is empty or only blanks counts as "no condition". Any other
+                // text is run as a command.
+                if (dr["COMANDOCONDICAO"].ToString().Trim() != "")
                 {
                     if (Program.Banco == "ORACLE")
                         using (OracleConnection connection = new OracleConnection(Program.DataBase))
@@ -272,9 +272,9 @@ namespace SyneLor
                             connection.Open();
 
                             OracleCommand command = new OracleCommand(dr["COMANDOCONDICAO"].ToString(), connection);
-                            // ExecuteScalar returns the first column of the first row. That value
-                            // must print as "1" for the action to run.
-                            Condicao = command.ExecuteScalar().ToString();
+                            // ExecuteScalar returns the first column of the first row, or null when
+                            // there is no row. That value must print as "1" for the action to run.
+                            Condicao = Convert.ToString(command.ExecuteScalar());
 
                             connection.Close();
                         }
@@ -284,7 +284,7 @@ namespace SyneLor
                             connection.Open();
 
                             Oracle.ManagedDataAccess.Client.OracleCommand command = new Oracle.ManagedDataAccess.Client.OracleCommand(dr["COMANDOCONDICAO"].ToString(), connection);
-                            Condicao = command.ExecuteScalar().ToString();
+                            Condicao = Convert.ToString(command.ExecuteScalar());
 
                             connection.Close();
                         }
@@ -294,7 +294,7 @@ namespace SyneLor
                             connection.Open();
 
                             SqlCommand command = new SqlCommand(dr["COMANDOCONDICAO"].ToString(), connection);
-                            Condicao = command.ExecuteScalar().ToString();
+                            Condicao = Convert.ToString(command.ExecuteScalar());
 
                             connection.Close();
                         }
@@ -923,6 +923,7 @@ namespace SyneLor
                                 // Send is synchronous. An SMTP error is caught below and written
                                 // as FAILURE.
                                 smtp.Send(message);
+                                message.Dispose();
 
                                 // quando finalizar o envio, faz um dispose 
                                 smtp.SendCompleted += (s, e) =>
@@ -1168,7 +1169,6 @@ namespace SyneLor
 
                                 /*** Executando o processo pré-existente ***/
                                 OracleCommand command = new OracleCommand(dr["COMANDO"].ToString(), connection);
-                                command.ExecuteReader();
 
                                 OracleDataAdapter sda3 = new OracleDataAdapter(command);
                                 sda3.Fill(dt3);
@@ -1182,7 +1182,6 @@ namespace SyneLor
 
                                 /*** Executando o processo pré-existente ***/
                                 Oracle.ManagedDataAccess.Client.OracleCommand command = new Oracle.ManagedDataAccess.Client.OracleCommand(dr["COMANDO"].ToString(), connection);
-                                command.ExecuteReader();
 
                                 Oracle.ManagedDataAccess.Client.OracleDataAdapter sda3 = new Oracle.ManagedDataAccess.Client.OracleDataAdapter(command);
                                 sda3.Fill(dt3);
@@ -1196,7 +1195,6 @@ namespace SyneLor
 
                                 /*** Executando o processo pré-existente ***/
                                 SqlCommand command = new SqlCommand(dr["COMANDO"].ToString(), connection);
-                                command.ExecuteScalar();
 
                                 SqlDataAdapter sda3 = new SqlDataAdapter(command);
                                 sda3.Fill(dt3);
@@ -1382,12 +1380,12 @@ namespace SyneLor
 
                                                             Size = new Size(width, height);
 
-                                                            // Unlike type 1, there is no '-' before the key:
+                                                            // As in type 1, a '-' comes before the key:
                                                             // "Vendas", "chart1" and 13 give "Vendas -
-                                                            // chart113.pdf".
-                                                            dashboardViewer1.ExportDashboardItemToPdf(item.ComponentName, dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + chave + ".pdf", new DashboardPdfExportOptions { PageLayout = PageLayout, PaperKind = PaperKind });
+                                                            // chart1-13.pdf".
+                                                            dashboardViewer1.ExportDashboardItemToPdf(item.ComponentName, dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + "-" + chave + ".pdf", new DashboardPdfExportOptions { PageLayout = PageLayout, PaperKind = PaperKind });
 
-                                                            message.Attachments.Add(new Attachment(dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + chave + ".pdf"));
+                                                            message.Attachments.Add(new Attachment(dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + "-" + chave + ".pdf"));
                                                         }
                                                         connection.Close();
                                                     }
@@ -1553,9 +1551,9 @@ namespace SyneLor
 
                                                             Size = new Size(width, height);
 
-                                                            dashboardViewer1.ExportDashboardItemToPdf(item.ComponentName, dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + chave + ".pdf", new DashboardPdfExportOptions { PageLayout = PageLayout, PaperKind = PaperKind });
+                                                            dashboardViewer1.ExportDashboardItemToPdf(item.ComponentName, dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + "-" + chave + ".pdf", new DashboardPdfExportOptions { PageLayout = PageLayout, PaperKind = PaperKind });
 
-                                                            message.Attachments.Add(new Attachment(dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + chave + ".pdf"));
+                                                            message.Attachments.Add(new Attachment(dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + "-" + chave + ".pdf"));
                                                         }
                                                         connection.Close();
                                                     }
@@ -1717,9 +1715,9 @@ namespace SyneLor
                                                             chave++;
 
                                                             Size = new Size(width, height);
-                                                            dashboardViewer1.ExportDashboardItemToPdf(item.ComponentName, dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + chave + ".pdf", new DashboardPdfExportOptions { PageLayout = PageLayout, PaperKind = PaperKind });
+                                                            dashboardViewer1.ExportDashboardItemToPdf(item.ComponentName, dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + "-" + chave + ".pdf", new DashboardPdfExportOptions { PageLayout = PageLayout, PaperKind = PaperKind });
 
-                                                            message.Attachments.Add(new Attachment(dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + chave + ".pdf"));
+                                                            message.Attachments.Add(new Attachment(dashboardViewer1.Dashboard.Title.Text + " - " + item.ComponentName + "-" + chave + ".pdf"));
                                                         }
                                                         connection.Close();
                                                     }
@@ -1857,6 +1855,7 @@ namespace SyneLor
                                     smtp.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["Email"], ConfigurationManager.AppSettings["Emailsenha"]);
 
                                     smtp.Send(message);
+                                    message.Dispose();
 
                                     // quando finalizar o envio, faz um dispose 
                                     smtp.SendCompleted += (s, e) =>

@@ -74,6 +74,28 @@ public class DesignerSavingTests
     }
 
     [Fact]
+    public void AFirstSaveThatFailsLeavesTheDashboardUnnamedSoTheNextSaveAsksAgain()
+    {
+        BancoDeTeste banco = DesignerTests.NovoBanco();
+        using (var designer = new Designer("", ""))
+        {
+            designer.Show();
+            Responder<DashboardSalvar>(d =>
+            {
+                Clicar(d, "btnSalvar", "Metas");
+                Program.DataBase = "Data Source=/pasta/inexistente/bi.db";
+            });
+            Assert.ThrowsAny<Exception>(() => Salvar(designer));
+            Program.DataBase = banco.ConnectionString;
+            Assert.False(DesignerTests.Item(designer, "aaChamaEditaDashboard").Enabled);
+
+            Responder<DashboardSalvar>(d => Clicar(d, "btnSalvar", "Metas"));
+            Salvar(designer);
+            Assert.Contains("<Title Text=\"Metas\" />", Arquivo(banco, 3));
+        }
+    }
+
+    [Fact]
     public void EditingTheTitleStoresItShowsItAndALaterSaveKeepsIt()
     {
         BancoDeTeste banco = DesignerTests.NovoBanco();

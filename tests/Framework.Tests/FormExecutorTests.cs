@@ -127,13 +127,34 @@ public class FormExecutorTests : IDisposable
     }
 
     [Fact]
-    public void AConditionThatDoesNotGiveOneSkipsTheScheduleWithoutALog()
+    public void Type3RunsItsCommandOnce()
     {
-        Agendamento(1, 2, "SELECT 0", "", "", "", "", "", "UPDATE BISISTEMA SET DATASOURCE = 'executado'");
+        banco.Executar("CREATE TABLE FILA (EMAIL TEXT, ENVIADO INTEGER); INSERT INTO FILA VALUES ('ana@example.com', 0)");
+        Agendamento(1, 3, " ", "#EMAIL#", " ", " ", "Fila", "corpo",
+            "UPDATE FILA SET ENVIADO = ENVIADO + 1 RETURNING EMAIL");
 
         new FormExecutor(1);
 
+        Assert.Equal(1L, banco.Valor("SELECT ENVIADO FROM FILA"));
+        Assert.Single(servidor.Recebidos);
+    }
+
+    [Fact]
+    public void AConditionThatDoesNotGiveOneSkipsTheScheduleWithoutALogAndAnEmptyOneRunsIt()
+    {
+        Agendamento(1, 2, "SELECT 0", "", "", "", "", "", "UPDATE BISISTEMA SET DATASOURCE = 'executado'");
+        Agendamento(2, 2, "SELECT 1 WHERE 1 = 0", "", "", "", "", "", "UPDATE BISISTEMA SET DATASOURCE = 'executado'");
+        Agendamento(3, 2, "", "", "", "", "", "", "UPDATE BISISTEMA SET DATASOURCE = 'vazio'");
+
+        new FormExecutor(1);
+        new FormExecutor(2);
+
         Assert.NotEqual("executado", banco.Valor("SELECT DATASOURCE FROM BISISTEMA"));
         Assert.Empty(Logs().Rows);
+
+        new FormExecutor(3);
+
+        Assert.Equal("vazio", banco.Valor("SELECT DATASOURCE FROM BISISTEMA"));
+        Assert.Equal("SUCESSO", Logs().Rows.Cast<DataRow>().Single()["STATUS"]);
     }
 }
