@@ -65,7 +65,7 @@ namespace SyneLor
                         // parse failure is swallowed by the catch below, leaving the designer
                         // empty with Load_ false.
                         this.ID = Convert.ToInt32(id);
-                        Oracle.DataAccess.Client.OracleConnection cnn = new Oracle.DataAccess.Client.OracleConnection(Program.DataBase);
+                        using Oracle.DataAccess.Client.OracleConnection cnn = new Oracle.DataAccess.Client.OracleConnection(Program.DataBase);
                         cnn.Open();
 
                         Oracle.DataAccess.Client.OracleDataReader Reader = new Oracle.DataAccess.Client.OracleCommand("SELECT ARQUIVO FROM BIDASHBOARDS WHERE IDDASHBOARD = " + this.ID, cnn).ExecuteReader();
@@ -89,7 +89,7 @@ namespace SyneLor
                     {
                         this.ID = Convert.ToInt32(id);
 
-                        Oracle.ManagedDataAccess.Client.OracleConnection cnn = new Oracle.ManagedDataAccess.Client.OracleConnection(Program.DataBase);
+                        using Oracle.ManagedDataAccess.Client.OracleConnection cnn = new Oracle.ManagedDataAccess.Client.OracleConnection(Program.DataBase);
                         cnn.Open();
 
                         Oracle.ManagedDataAccess.Client.OracleDataReader Reader = new Oracle.ManagedDataAccess.Client.OracleCommand("SELECT ARQUIVO FROM BIDASHBOARDS WHERE IDDASHBOARD = " + this.ID, cnn).ExecuteReader();
@@ -110,7 +110,7 @@ namespace SyneLor
                     {
                         this.ID = Convert.ToInt32(id);
 
-                        System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(Program.DataBase);
+                        using System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(Program.DataBase);
                         cnn.Open();
 
                         System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("SELECT ARQUIVO FROM BIDASHBOARDS WHERE IDDASHBOARD = " + this.ID, cnn);
@@ -223,7 +223,7 @@ namespace SyneLor
 
                     if (Program.Banco == "ORACLE")
                     {
-                        Oracle.DataAccess.Client.OracleConnection cnn = new Oracle.DataAccess.Client.OracleConnection(Program.DataBase);
+                        using Oracle.DataAccess.Client.OracleConnection cnn = new Oracle.DataAccess.Client.OracleConnection(Program.DataBase);
                         cnn.Open();
                         // The XML goes in as a CLOB bind variable assigned inside a PL/SQL block,
                         // so dashboards of any length are passed as one parameter rather than as a
@@ -238,7 +238,7 @@ namespace SyneLor
                     }
                     else if (Program.Banco == "ORACLEMANAGED")
                     {
-                        Oracle.ManagedDataAccess.Client.OracleConnection cnn = new Oracle.ManagedDataAccess.Client.OracleConnection(Program.DataBase);
+                        using Oracle.ManagedDataAccess.Client.OracleConnection cnn = new Oracle.ManagedDataAccess.Client.OracleConnection(Program.DataBase);
                         cnn.Open();
                         Oracle.ManagedDataAccess.Client.OracleCommand cmd = new Oracle.ManagedDataAccess.Client.OracleCommand(" declare  texto clob := :text; BEGIN " +
                                     " UPDATE BIDASHBOARDS SET ARQUIVO = texto WHERE IDDASHBOARD = " + this.ID + "; END ;", cnn);
@@ -250,7 +250,7 @@ namespace SyneLor
                     }
                     else if (Program.Banco == "SQL")
                     {
-                        System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(Program.DataBase);
+                        using System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(Program.DataBase);
                         cnn.Open();
                         System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(" DECLARE @texto VARCHAR(MAX) = @text; BEGIN " +
                                     " UPDATE BIDASHBOARDS SET ARQUIVO = @texto WHERE IDDASHBOARD = " + this.ID + " END ", cnn);
@@ -285,7 +285,7 @@ namespace SyneLor
 
                     if (Program.Banco == "ORACLE")
                     {
-                        Oracle.DataAccess.Client.OracleConnection cnn = new Oracle.DataAccess.Client.OracleConnection(Program.DataBase);
+                        using Oracle.DataAccess.Client.OracleConnection cnn = new Oracle.DataAccess.Client.OracleConnection(Program.DataBase);
                         cnn.Open();
                         // Name must hold an integer string; Convert.ToInt32 throws otherwise and,
                         // with no catch here, the exception leaves this handler before the update
@@ -300,7 +300,7 @@ namespace SyneLor
                     }
                     if (Program.Banco == "ORACLEMANAGED")
                     {
-                        Oracle.ManagedDataAccess.Client.OracleConnection cnn = new Oracle.ManagedDataAccess.Client.OracleConnection(Program.DataBase);
+                        using Oracle.ManagedDataAccess.Client.OracleConnection cnn = new Oracle.ManagedDataAccess.Client.OracleConnection(Program.DataBase);
                         cnn.Open();
                         this.ID = Convert.ToInt32(Dashboard.Name);
                         Oracle.ManagedDataAccess.Client.OracleCommand cmd = new Oracle.ManagedDataAccess.Client.OracleCommand(" declare  texto clob := :text; BEGIN " +
@@ -312,7 +312,7 @@ namespace SyneLor
                     }
                     else if (Program.Banco == "SQL")
                     {
-                        System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(Program.DataBase);
+                        using System.Data.SqlClient.SqlConnection cnn = new System.Data.SqlClient.SqlConnection(Program.DataBase);
                         cnn.Open();
                         this.ID = Convert.ToInt32(Dashboard.Name);
                         System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(" declare  @texto VARCHAR(MAX) = @text; BEGIN " +
