@@ -313,9 +313,7 @@ namespace SyneLor
                     // style 104, dd.mm.yyyy (SQL Server). The culture's date format must fit the
                     // one these statements expect.
                     string dataDisparo, dataFim;
-                    DateTime data;
-                    data = DateTime.Now;
-                    dataDisparo = data.ToString();
+                    dataDisparo = DateTime.Now.ToString();
                     dataFim = "";
 
                     /*** Se o Tipo for igual a ENVIO EMAIL (1) ***/
@@ -360,8 +358,7 @@ namespace SyneLor
                                                 // The start time is reset for every dashboard, so
                                                 // the log records when the last dashboard began, not
                                                 // when the row began.
-                                                data = DateTime.Now;
-                                                dataDisparo = data.ToString();
+                                                dataDisparo = DateTime.Now.ToString();
 
                                                 OracleCommand command = new OracleCommand(@"SELECT ARQUIVO FROM BIDASHBOARDS WHERE IDDASHBOARD = " + dashboard, connection);
                                                 OracleDataReader oraReader = command.ExecuteReader();
@@ -552,8 +549,7 @@ namespace SyneLor
                                             {
                                                 connection.Open();
 
-                                                data = DateTime.Now;
-                                                dataDisparo = data.ToString();
+                                                dataDisparo = DateTime.Now.ToString();
 
                                                 Oracle.ManagedDataAccess.Client.OracleCommand command = new Oracle.ManagedDataAccess.Client.OracleCommand(@"SELECT ARQUIVO FROM BIDASHBOARDS WHERE IDDASHBOARD = " + dashboard, connection);
                                                 Oracle.ManagedDataAccess.Client.OracleDataReader oraReader = command.ExecuteReader();
@@ -709,8 +705,7 @@ namespace SyneLor
                                             {
                                                 connection.Open();
 
-                                                data = DateTime.Now;
-                                                dataDisparo = data.ToString();
+                                                dataDisparo = DateTime.Now.ToString();
 
                                                 /*** Carregando o dashboard que será executado em uma stream ***/
                                                 SqlCommand command = new SqlCommand(@"SELECT ARQUIVO FROM BIDASHBOARDS WHERE IDDASHBOARD = " + dashboard, connection);
@@ -938,8 +933,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     // The log ID is the highest existing ID plus 1, or 1 when the
                                     // table is empty. The columns are given by position, so their
@@ -954,8 +948,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     Oracle.ManagedDataAccess.Client.OracleCommand command = new Oracle.ManagedDataAccess.Client.OracleCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'SUCESSO',  1,  ' ')", connection);
                                     command.ExecuteNonQuery();
@@ -967,8 +960,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     SqlCommand command = new SqlCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( ISNULL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  CONVERT(DATETIME, '" + dataDisparo + "', 104), CONVERT(DATETIME, '" + dataFim + "', 104), 'SUCESSO',  1,  ' ')", connection);
                                     command.ExecuteNonQuery();
@@ -983,8 +975,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     OracleCommand command2 = new OracleCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'FALHA',  1,  :mensagem)", connection);
                                     command2.Parameters.Add("mensagem", ex.Message);
@@ -997,8 +988,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     Oracle.ManagedDataAccess.Client.OracleCommand command2 = new Oracle.ManagedDataAccess.Client.OracleCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'FALHA',  1,  :mensagem)", connection);
                                     command2.Parameters.Add("mensagem", ex.Message);
@@ -1011,8 +1001,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     SqlCommand command2 = new SqlCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( ISNULL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  CONVERT(DATETIME, '" + dataDisparo + "', 104), CONVERT(DATETIME, '" + dataFim + "', 104), 'FALHA',  1,  @mensagem)", connection);
                                     command2.Parameters.AddWithValue("@mensagem", ex.Message);
@@ -1036,8 +1025,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataDisparo = data.ToString();
+                                    dataDisparo = DateTime.Now.ToString();
 
                                     /*** Executando o processo pré-existente ***/
                                     OracleCommand command = new OracleCommand(dr["COMANDO"].ToString(), connection);
@@ -1045,8 +1033,7 @@ namespace SyneLor
                                     // log shows how long it took.
                                     command.ExecuteNonQuery();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     command.CommandText = @" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'SUCESSO',  1,  ' ')";
                                     command.ExecuteNonQuery();
@@ -1060,8 +1047,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     OracleCommand command = new OracleCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'FALHA',  1,  :mensagem)", connection);
                                     command.Parameters.Add("mensagem", ex.Message);
@@ -1079,14 +1065,12 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataDisparo = data.ToString();
+                                    dataDisparo = DateTime.Now.ToString();
 
                                     Oracle.ManagedDataAccess.Client.OracleCommand command = new Oracle.ManagedDataAccess.Client.OracleCommand(dr["COMANDO"].ToString(), connection);
                                     command.ExecuteNonQuery();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     command.CommandText = @" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'SUCESSO',  1,  ' ')";
                                     command.ExecuteNonQuery();
@@ -1100,8 +1084,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     Oracle.ManagedDataAccess.Client.OracleCommand command = new Oracle.ManagedDataAccess.Client.OracleCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'FALHA',  1,  :mensagem)", connection);
                                     command.Parameters.Add("mensagem", ex.Message);
@@ -1119,15 +1102,13 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataDisparo = data.ToString();
+                                    dataDisparo = DateTime.Now.ToString();
 
                                     /*** Executando o processo pré-existente ***/
                                     SqlCommand command = new SqlCommand(dr["COMANDO"].ToString(), connection);
                                     command.ExecuteNonQuery();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     command.CommandText = @" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( ISNULL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  CONVERT(DATETIME, '" + dataDisparo + "', 104), CONVERT(DATETIME, '" + dataFim + "', 104), 'SUCESSO',  1,  ' ')";
                                     command.ExecuteNonQuery();
@@ -1141,8 +1122,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     SqlCommand command = new SqlCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( ISNULL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  CONVERT(DATETIME, '" + dataDisparo + "', 104), CONVERT(DATETIME, '" + dataFim + "', 104), 'FALHA',  1,  @mensagem)", connection);
                                     command.Parameters.AddWithValue("@mensagem", ex.Message);
@@ -1239,8 +1219,7 @@ namespace SyneLor
                                                 {
                                                     connection.Open();
 
-                                                    data = DateTime.Now;
-                                                    dataDisparo = data.ToString();
+                                                    dataDisparo = DateTime.Now.ToString();
 
                                                     OracleCommand command = new OracleCommand(@"SELECT ARQUIVO FROM BIDASHBOARDS WHERE IDDASHBOARD = " + dashboard, connection);
                                                     OracleDataReader oraReader = command.ExecuteReader();
@@ -1417,8 +1396,7 @@ namespace SyneLor
                                                 {
                                                     connection.Open();
 
-                                                    data = DateTime.Now;
-                                                    dataDisparo = data.ToString();
+                                                    dataDisparo = DateTime.Now.ToString();
 
                                                     Oracle.ManagedDataAccess.Client.OracleCommand command = new Oracle.ManagedDataAccess.Client.OracleCommand(@"SELECT ARQUIVO FROM BIDASHBOARDS WHERE IDDASHBOARD = " + dashboard, connection);
                                                     Oracle.ManagedDataAccess.Client.OracleDataReader oraReader = command.ExecuteReader();
@@ -1585,8 +1563,7 @@ namespace SyneLor
                                                 {
                                                     connection.Open();
 
-                                                    data = DateTime.Now;
-                                                    dataDisparo = data.ToString();
+                                                    dataDisparo = DateTime.Now.ToString();
 
                                                     /*** Carregando o dashboard que será executado em uma stream ***/
                                                     SqlCommand command = new SqlCommand(@"SELECT ARQUIVO FROM BIDASHBOARDS WHERE IDDASHBOARD = " + dashboard, connection);
@@ -1870,8 +1847,7 @@ namespace SyneLor
                                     {
                                         connection.Open();
 
-                                        data = DateTime.Now;
-                                        dataFim = data.ToString();
+                                        dataFim = DateTime.Now.ToString();
 
                                         OracleCommand command = new OracleCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'SUCESSO',  1,  ' ')", connection);
                                         command.ExecuteNonQuery();
@@ -1883,8 +1859,7 @@ namespace SyneLor
                                     {
                                         connection.Open();
 
-                                        data = DateTime.Now;
-                                        dataFim = data.ToString();
+                                        dataFim = DateTime.Now.ToString();
 
                                         Oracle.ManagedDataAccess.Client.OracleCommand command = new Oracle.ManagedDataAccess.Client.OracleCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'SUCESSO',  1,  ' ')", connection);
                                         command.ExecuteNonQuery();
@@ -1896,8 +1871,7 @@ namespace SyneLor
                                     {
                                         connection.Open();
 
-                                        data = DateTime.Now;
-                                        dataFim = data.ToString();
+                                        dataFim = DateTime.Now.ToString();
 
                                         SqlCommand command = new SqlCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( ISNULL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  CONVERT(DATETIME, '" + dataDisparo + "', 104), CONVERT(DATETIME, '" + dataFim + "', 104), 'SUCESSO',  1,  ' ')", connection);
                                         command.ExecuteNonQuery();
@@ -1913,8 +1887,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     OracleCommand command2 = new OracleCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'FALHA',  1,  :mensagem)", connection);
                                     command2.Parameters.Add("mensagem", ex.Message);
@@ -1927,8 +1900,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     Oracle.ManagedDataAccess.Client.OracleCommand command2 = new Oracle.ManagedDataAccess.Client.OracleCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( NVL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  TO_DATE('" + dataDisparo + "','dd/mm/yyyy hh24:mi:ss'), TO_DATE('" + dataFim + "','dd/mm/yyyy hh24:mi:ss'), 'FALHA',  1,  :mensagem)", connection);
                                     command2.Parameters.Add("mensagem", ex.Message);
@@ -1941,8 +1913,7 @@ namespace SyneLor
                                 {
                                     connection.Open();
 
-                                    data = DateTime.Now;
-                                    dataFim = data.ToString();
+                                    dataFim = DateTime.Now.ToString();
 
                                     SqlCommand command2 = new SqlCommand(@" INSERT INTO BIAGENDAMENTOSLOGS VALUES ( ISNULL((SELECT MAX(IDLOGAGENDAMENTO) FROM BIAGENDAMENTOSLOGS),0)+1 ," + dr["IDAGENDAMENTO"].ToString() + @",  0,  CONVERT(DATETIME, '" + dataDisparo + "', 104), CONVERT(DATETIME, '" + dataFim + "', 104), 'FALHA',  1,  @mensagem)", connection);
                                     command2.Parameters.AddWithValue("@mensagem", ex.Message);
