@@ -38,7 +38,7 @@ namespace SyneLor
                 cnn.Open();
                 IDbCommand cmd = cnn.CreateCommand();
                 string prefixo = Program.Banco == "SQL" ? "@" : ":";
-                cmd.CommandText = string.Format(sql, valores.Select((v, i) => (object)(prefixo + "p" + i)).ToArray());
+                cmd.CommandText = string.Format(sql, valores.Select((v, i) => prefixo + "p" + i).ToArray());
                 for (int i = 0; i < valores.Length; i++)
                 {
                     IDbDataParameter parametro = cmd.CreateParameter();
