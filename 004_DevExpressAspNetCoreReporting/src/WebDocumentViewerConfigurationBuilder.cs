@@ -45,10 +45,9 @@ namespace DevExpress.AspNetCore.Reporting {
 			// The directory is created now, at setup time, so a bad path fails at startup rather
 			// than on first request.
 			CreateIfNotExists(workingDirectory);
-			FileDocumentStorageSettings fileDocumentStorageSettings = new FileDocumentStorageSettings(workingDirectory);
 			// This instance is registered by Replace, so a later call with another directory
 			// overrides it.
-			RegisterSingleton<FileDocumentStorageSettings>(fileDocumentStorageSettings);
+			RegisterSingleton(new FileDocumentStorageSettings(workingDirectory));
 			RegisterSingleton<IDocumentStorageProvider, FileDocumentStorageProvider>();
 			RegisterSingleton<IDocumentPersistentStorage, FileDocumentStorage>();
 			// Only the two named modes are accepted. The inter-process mode also registers a lock
@@ -76,8 +75,7 @@ namespace DevExpress.AspNetCore.Reporting {
 			// Same order and rules as the document storage: directory, settings, storage, then the
 			// locking service for the chosen mode.
 			CreateIfNotExists(workingDirectory);
-			FileReportStorageSettings fileReportStorageSettings = new FileReportStorageSettings(workingDirectory);
-			RegisterSingleton<FileReportStorageSettings>(fileReportStorageSettings);
+			RegisterSingleton(new FileReportStorageSettings(workingDirectory));
 			RegisterSingleton<IReportStorage, FileReportStorage>();
 			if(storageSynchronizationMode == StorageSynchronizationMode.InterThreadLock) {
 				RegisterSingleton<IReportStorageLockingService, InterThreadLockingService>();
@@ -99,8 +97,7 @@ namespace DevExpress.AspNetCore.Reporting {
 			// Same pattern as the other file storages, but for exported documents with their own
 			// settings and locking interfaces.
 			CreateIfNotExists(workingDirectory);
-			FileExportedDocumentStorageSettings fileExportedDocumentStorageSettings = new FileExportedDocumentStorageSettings(workingDirectory);
-			RegisterSingleton<FileExportedDocumentStorageSettings>(fileExportedDocumentStorageSettings);
+			RegisterSingleton(new FileExportedDocumentStorageSettings(workingDirectory));
 			RegisterSingleton<IExportedDocumentStorage, FileExportedDocumentStorage>();
 			if(storageSynchronizationMode == StorageSynchronizationMode.InterThreadLock) {
 				RegisterSingleton<IExportedDocumentStorageLockingService, InterThreadLockingService>();

@@ -186,7 +186,6 @@ namespace DevExpress.AspNetCore.Reporting.WebDocumentViewer {
         /// model info goes to the generator.
         /// </summary>
         protected virtual WebDocumentViewerClientSideModel GenerateViewerModel() {
-            var menuItems = Settings.MenuItems;
             IReportModelInfo modelInfo = null;
 
             if(CachedReportSource != null) {
@@ -195,7 +194,7 @@ namespace DevExpress.AspNetCore.Reporting.WebDocumentViewer {
                 modelInfo = new ReportModelInfo(ReportUrl, Report);
             }
 
-            WebDocumentViewerModel viewerModel = modelGenerator.Generate(modelInfo, menuItems);
+            WebDocumentViewerModel viewerModel = modelGenerator.Generate(modelInfo, Settings.MenuItems);
             // These settings are applied after generation, overwriting whatever values the
             // generator placed on the model.
             viewerModel.RightToLeft = Settings.RightToLeft;
@@ -216,8 +215,7 @@ namespace DevExpress.AspNetCore.Reporting.WebDocumentViewer {
         /// </summary>
         protected override string CreateJsObject() {
             StringBuilder builder = new StringBuilder();
-            WebDocumentViewerClientSideModel clientSideModel = GenerateViewerModel();
-            jsContentGenerator.Generate(builder, null, clientSideModel, Settings.ClientSideModelSettings);
+            jsContentGenerator.Generate(builder, null, GenerateViewerModel(), Settings.ClientSideModelSettings);
             return builder.ToString();
         }
     }
