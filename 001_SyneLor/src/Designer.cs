@@ -213,13 +213,13 @@ namespace SyneLor
                 // them.
                 if (e.Command == DevExpress.DashboardWin.DashboardSaveCommand.Save)
                 {
-                    MemoryStream dataset = new MemoryStream();
-                    this.dashboardDesigner1.Dashboard.SaveToXml(dataset);
+                    MemoryStream stream = new MemoryStream();
+                    this.dashboardDesigner1.Dashboard.SaveToXml(stream);
                     // SaveToXml leaves the stream positioned at its end; rewinding to 0 is
                     // required or ReadToEnd returns an empty string and an empty ARQUIVO would be
                     // stored.
-                    dataset.Position = 0;
-                    string xml = new StreamReader(dataset).ReadToEnd();
+                    stream.Position = 0;
+                    string xml = new StreamReader(stream).ReadToEnd();
 
                     if (Program.Banco == "ORACLE")
                     {
@@ -278,10 +278,10 @@ namespace SyneLor
                     // The title is set before SaveToXml so the stored XML already carries the
                     // chosen name.
                     this.dashboardDesigner1.Dashboard.Title.Text = Dashboard.Text;
-                    MemoryStream dataset = new MemoryStream();
-                    this.dashboardDesigner1.Dashboard.SaveToXml(dataset);
-                    dataset.Position = 0;
-                    string xml = new StreamReader(dataset).ReadToEnd();
+                    MemoryStream stream = new MemoryStream();
+                    this.dashboardDesigner1.Dashboard.SaveToXml(stream);
+                    stream.Position = 0;
+                    string xml = new StreamReader(stream).ReadToEnd();
 
                     if (Program.Banco == "ORACLE")
                     {
